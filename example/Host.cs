@@ -118,22 +118,30 @@ public static class Host {
 				Send(part, "Start");
 		foreach (Component part in Parts())
 			Send(part, "Update");
-		GameObject[] all = GameObject.scene.ToArray();
-		for (int i = 0; i < all.Length; i++)
-			for (int j = i + 1; j < all.Length; j++) {
-				Collider2D a = all[i].GetComponent<Collider2D>();
-				Collider2D b = all[j].GetComponent<Collider2D>();
-				if (a != null && b != null && Overlap(a, b)) {
-					Touch(all[i], b);
-					Touch(all[j], a);
+		List<Collider2D> boxes = All<Collider2D>();
+		for (int i = 0; i < boxes.Count; i++)
+			for (int j = i + 1; j < boxes.Count; j++)
+				if (Overlap(boxes[i], boxes[j])) {
+					Touch(boxes[i].gameObject, boxes[j]);
+					Touch(boxes[j].gameObject, boxes[i]);
 				}
-			}
 		GUI.drawn.Clear();
 		foreach (Component part in Parts())
 			Send(part, "OnGUI");
 		GUI.click = null;
 		if (Application.levelAsked != null)
 			Load(Application.levelAsked);
+	}
+
+	// The component of that type on each object in the scene that has one.
+	public static List<T> All<T>() where T : Component {
+		List<T> found = new List<T>();
+		foreach (GameObject thing in GameObject.scene) {
+			T part = thing.GetComponent<T>();
+			if (part != null)
+				found.Add(part);
+		}
+		return found;
 	}
 
 	static List<Component> Parts() {

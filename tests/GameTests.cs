@@ -5,14 +5,6 @@ using Xunit;
 // The engine's state is static, so the tests stay in this one class, which xunit runs in turn.
 public class GameTests {
 
-	static List<T> All<T>() where T : Component {
-		List<T> found = new List<T>();
-		foreach (GameObject thing in GameObject.scene)
-			if (thing.GetComponent<T>() != null)
-				found.Add(thing.GetComponent<T>());
-		return found;
-	}
-
 	static Rect Box(string text) {
 		return GUI.drawn.Find(d => d.Key == "Box " + text).Value;
 	}
@@ -23,13 +15,13 @@ public class GameTests {
 		Assert.Equal("Introduction1", Host.scene);
 
 		Host.Play("MainMenu", "Credits", "1");
-		Credits credits = All<Credits>()[0];
+		Credits credits = Host.All<Credits>()[0];
 		Assert.NotNull(credits.gameObject.GetComponent<Canvas>());
 		Assert.True(credits.transform.position.y > 25);
 		Assert.Empty(GUI.drawn);
 
 		Host.Play("MainMenu", "Credits", "1", "Escape", "0.1", "1");
-		Assert.Null(All<Credits>()[0].gameObject.GetComponent<Canvas>());
+		Assert.Null(Host.All<Credits>()[0].gameObject.GetComponent<Canvas>());
 		Assert.Equal(3, GUI.drawn.Count);
 		Assert.False(Application.hasQuit);
 
@@ -52,7 +44,7 @@ public class GameTests {
 	[Fact]
 	public void EachPlayerMovesOnItsOwnKeysAlongItsOwnAxes() {
 		Host.Play("Bathroom", "RightArrow", "A", "UpArrow", "W", "1");
-		List<Movement> players = All<Movement>();
+		List<Movement> players = Host.All<Movement>();
 		Assert.Equal(1, players[0].transform.position.x, 2);
 		Assert.Equal(-1, players[1].transform.position.x, 2);
 		Assert.Equal(-3, players[0].transform.position.y, 2);
@@ -62,23 +54,23 @@ public class GameTests {
 	[Fact]
 	public void TheBathroomDropsElementsThatMoveTheCrapBar() {
 		Host.Play("Bathroom", "1.5");
-		Assert.Equal(2, All<WaterElements>().Count);
-		foreach (WaterElements element in All<WaterElements>()) {
+		Assert.Equal(2, Host.All<WaterElements>().Count);
+		foreach (WaterElements element in Host.All<WaterElements>()) {
 			Assert.InRange(element.transform.position.x, -4, 4);
 			Assert.True(element.transform.position.y < 5);
 		}
 		Assert.Equal(60, Scores.barraMierda, 1);
 		Assert.Equal(48, Box("Crap bar").width, 1);
 
-		Bathroom bathroom = All<Bathroom>()[0];
-		Vector3 player = All<Movement>()[0].transform.position;
+		Bathroom bathroom = Host.All<Bathroom>()[0];
+		Vector3 player = Host.All<Movement>()[0].transform.position;
 		Object.Instantiate(bathroom.mierda, player, Quaternion.identity);
 		Host.Run(0.02f);
 		Assert.Equal(160.8, Scores.barraMierda, 1);
 		Object.Instantiate(bathroom.papel, player, Quaternion.identity);
 		Host.Run(0.02f);
 		Assert.Equal(61.6, Scores.barraMierda, 1);
-		Assert.Equal(2, All<WaterElements>().Count);
+		Assert.Equal(2, Host.All<WaterElements>().Count);
 
 		Scores.barraMierda = 999;
 		Host.Run(0.02f);
@@ -90,16 +82,16 @@ public class GameTests {
 	[Fact]
 	public void DiscoZombiesComeInAndMeetBeersOrEndTheGame() {
 		Host.Play("Disco", "0.02");
-		Zombies first = All<Zombies>()[0];
+		Zombies first = Host.All<Zombies>()[0];
 		Assert.Equal(8, first.transform.position.x);
 		Assert.InRange(first.transform.position.y, -4, 4);
 		Host.Run(1.5f);
-		Assert.Equal(2, All<Zombies>().Count);
+		Assert.Equal(2, Host.All<Zombies>().Count);
 
-		Object.Instantiate(All<Movement>()[0].proyectil, first.transform.position, Quaternion.identity);
+		Object.Instantiate(Host.All<Movement>()[0].proyectil, first.transform.position, Quaternion.identity);
 		Host.Run(0.02f);
-		Assert.Single(All<Zombies>());
-		Assert.Empty(All<BeerElement>());
+		Assert.Single(Host.All<Zombies>());
+		Assert.Empty(Host.All<BeerElement>());
 
 		Host.Run(4.5f);
 		Assert.Equal("GameOver", Host.scene);
@@ -108,28 +100,28 @@ public class GameTests {
 	[Fact]
 	public void TheCarLightSwingsAndARoadLineComesAtEachTurn() {
 		Host.Play("Car", "0.54");
-		Light light = All<Light>()[0];
+		Light light = Host.All<Light>()[0];
 		Assert.Equal(3, light.intensity, 1);
-		Assert.Equal(3, All<MovementAuto>().Count);
+		Assert.Equal(3, Host.All<MovementAuto>().Count);
 		Host.Run(0.5f);
 		Assert.Equal(0, light.intensity, 1);
-		Assert.Equal(4, All<MovementAuto>().Count);
-		foreach (MovementAuto line in All<MovementAuto>())
+		Assert.Equal(4, Host.All<MovementAuto>().Count);
+		foreach (MovementAuto line in Host.All<MovementAuto>())
 			Assert.Equal(-3, line.transform.position.y);
-		Assert.True(All<MovementAuto>()[0].transform.position.x < 10);
+		Assert.True(Host.All<MovementAuto>()[0].transform.position.x < 10);
 	}
 
 	[Fact]
 	public void APlayerThrowsAtMostOnceASecondAndOnlyWithDisparo() {
 		Host.Play("Disco", "Space", "1.9");
-		Assert.Equal(2, All<BeerElement>().Count);
-		Assert.Equal(-1, All<BeerElement>()[0].transform.position.y);
+		Assert.Equal(2, Host.All<BeerElement>().Count);
+		Assert.Equal(-1, Host.All<BeerElement>()[0].transform.position.y);
 
 		Host.Play("Disco");
-		All<Movement>()[1].disparo = false;
+		Host.All<Movement>()[1].disparo = false;
 		Input.held.Add(KeyCode.Space);
 		Host.Run(1.9f);
-		Assert.Empty(All<BeerElement>());
+		Assert.Empty(Host.All<BeerElement>());
 	}
 
 	[Fact]
@@ -165,8 +157,8 @@ public class GameTests {
 	[Fact]
 	public void TheDiscoLightNeverKeepsItsColour() {
 		Host.Play("Disco");
-		All<DiscoLight>()[0].duration = 0.02f;
-		Light light = All<Light>()[0];
+		Host.All<DiscoLight>()[0].duration = 0.02f;
+		Light light = Host.All<Light>()[0];
 		for (int i = 0; i < 100; i++) {
 			Color before = light.color;
 			Host.Run(0.02f);
@@ -177,18 +169,18 @@ public class GameTests {
 	[Fact]
 	public void WhatLeavesTheScreenIsRemovedAndABeerIgnoresAllButZombies() {
 		Host.Play("Disco", "Space", "0.1");
-		BeerElement beer = All<BeerElement>()[0];
+		BeerElement beer = Host.All<BeerElement>()[0];
 		beer.transform.position = new Vector3(-7, 0, 0);
 		Host.Run(0.02f);
-		Assert.Single(All<BeerElement>());
+		Assert.Single(Host.All<BeerElement>());
 		beer.transform.position = new Vector3(10, 0, 0);
 		Host.Run(0.02f);
-		Assert.Empty(All<BeerElement>());
+		Assert.Empty(Host.All<BeerElement>());
 
 		Host.Play("Bathroom", "0.02");
-		All<WaterElements>()[0].transform.position = new Vector3(0, -6, 0);
+		Host.All<WaterElements>()[0].transform.position = new Vector3(0, -6, 0);
 		Host.Run(0.02f);
-		Assert.Empty(All<WaterElements>());
+		Assert.Empty(Host.All<WaterElements>());
 		Assert.Equal(1.6, Scores.barraMierda, 2);
 	}
 
