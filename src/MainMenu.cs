@@ -74,7 +74,7 @@ public class MainMenu : MonoBehaviour {
 	private void EndCredits(){
 		credits = false;
 		timer = 0.5f;
-		// Destroys the Canvas component only, not its GameObject.
-		Destroy (creditos);
+		// Destroys the whole copy, not just its Canvas.
+		Destroy (creditos.gameObject);
 	}
 }

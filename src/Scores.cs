@@ -4,11 +4,13 @@ public class Scores : MonoBehaviour {
 
 
 	public static float barraMierda;
+	Texture2D fondo;
 
 	// Use this for initialization
 	void Start () {
 	
 		barraMierda = 0.0f;
+		fondo = MakeTex(2, 2,  new Color( 0.36f, 0.30f, 0.001f));
 	}
 	
 	// Update is called once per frame
@@ -24,8 +26,8 @@ public class Scores : MonoBehaviour {
 	void OnGUI()
 	{	
 		GUIStyle style = new GUIStyle(GUI.skin.box);
-		// A new texture is built on every OnGUI call, which can run several times per frame.
-		style.normal.background = MakeTex(2, 2,  new Color( 0.36f, 0.30f, 0.001f));
+		// The texture is built once, in Start, as OnGUI can run several times per frame.
+		style.normal.background = fondo;
 
 		// Bar width is barraMierda divided by 1000 of the screen, so 500 fills half.
 		Rect rectStyle = new Rect(1.0f, Screen.height*0.06f, Screen.width*(barraMierda / 1000),Screen.height*0.05f);

@@ -4,12 +4,14 @@ public class TimeLeft : MonoBehaviour {
 	
 	public float tiempo;
 	private float tiempoRestante; 
+	private Texture2D fondo;
 
 
 	// Use this for initialization
 	void Start () {
 	
 		tiempoRestante = tiempo;
+		fondo = MakeTex(2, 2,  Color.blue);
 	}
 	
 	// Update is called once per frame
@@ -22,8 +24,8 @@ public class TimeLeft : MonoBehaviour {
 	void OnGUI()
 	{	
 		GUIStyle style = new GUIStyle(GUI.skin.box);
-		// A new texture is built on every OnGUI call.
-		style.normal.background = MakeTex(2, 2,  Color.blue);
+		// The texture is built once, in Start.
+		style.normal.background = fondo;
 
 		// Width shrinks from full screen to zero as time runs out; it goes negative afterwards
 		// since nothing stops at zero.

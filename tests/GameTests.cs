@@ -21,7 +21,7 @@ public class GameTests {
 		Assert.Empty(GUI.drawn);
 
 		Host.Play("MainMenu", "Credits", "1", "Escape", "0.1", "1");
-		Assert.Null(Host.All<Credits>()[0].gameObject.GetComponent<Canvas>());
+		Assert.Empty(Host.All<Credits>());
 		Assert.Equal(3, GUI.drawn.Count);
 		Assert.False(Application.hasQuit);
 
